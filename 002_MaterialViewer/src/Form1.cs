@@ -888,17 +888,16 @@ namespace MaterialViewer {
 				colorsEmissive.SetColor(emission);
 
 				float shininess = material->Shininess;
-				// Shininess runs 0 to 128 and maps linearly onto the track bar. With the default
-				// Maximum of 10, shininess 64 gives 10 * 64 / 128 = 5; 70 gives 5.47, which
-				// truncates to 5. So the bar holds only Maximum + 1 steps.
+				// Shininess runs 0 to 128 and maps linearly onto the track bar. With the Maximum of
+				// 1280 set in Form1_Load, each step is 0.1: 51.2 gives 512, and 51.25 truncates to 512.
 				int tbar_value = (int)((float)trkSpecularShininess.Maximum * (double)shininess * (1.0 / 128.0));
 				// Clamp so that a loaded shininess outside 0 to 128 cannot throw when it is
-				// assigned to Value. A shininess of 300 would give 23 and is pulled back to 10.
+				// assigned to Value. A shininess of 300 would give 3000 and is pulled back to 1280.
 				tbar_value = Math.Min(Math.Max(trkSpecularShininess.Minimum, tbar_value), trkSpecularShininess.Maximum);
 				trkSpecularShininess.Value = tbar_value;
 
 				// The text is rebuilt from the quantised bar position, not from the stored value.
-				// A loaded 70 therefore shows as 64.000 (5 * 128 / 10).
+				// A loaded 51.25 therefore shows as 51.200 (512 * 128 / 1280).
 				double showspecular = (float)trkSpecularShininess.Value * 128.0;
 				txtSpecularShininess.Text = ((float)(((double)showspecular) / (float)trkSpecularShininess.Maximum)).ToString("0.000");
 			}
@@ -936,8 +935,7 @@ namespace MaterialViewer {
 				*specularA = colorsSpecular.GetAlpha();
 
 				// This is the inverse of the mapping in UpdateColorControl. Every colour change
-				// also rewrites Shininess from the bar, so a loaded value like 70 becomes 64 after
-				// the first edit.
+				// also rewrites Shininess from the bar, so a loaded value keeps only its 0.1 step.
 				double showspecular = (float)trkSpecularShininess.Value * 128.0;
 				material->Shininess = ((float)(((double)showspecular) / (float)trkSpecularShininess.Maximum));
 
@@ -957,8 +955,8 @@ namespace MaterialViewer {
 
 		void trkSpecularShininess_Scroll(object sender, System.EventArgs e)
 		{
-			// The text shows the bar position scaled back to the 0 to 128 range. For example, 3 on
-			// a bar of 10 shows 38.400.
+			// The text shows the bar position scaled back to the 0 to 128 range. For example, 512 on
+			// the bar of 1280 shows 51.200.
 			double shininess = (float)trkSpecularShininess.Value * 128.0;
 			txtSpecularShininess.Text = ((float)(((double)shininess) / (float)trkSpecularShininess.Maximum)).ToString("0.000");
 
