@@ -38,7 +38,8 @@ namespace MaterialViewer {
 		{
 			m_Path = path;
 			Text = path;
-			string[] files = Directory.GetFiles(path, "*.maxml");
+			// A folder that is missing (no Datas beside the program's folder) lists nothing.
+			string[] files = Directory.Exists(path) ? Directory.GetFiles(path, "*.maxml") : new string[0];
 			Array.Sort(files);
 			listFiles.Items.Clear();
 			foreach (string file in files) {
