@@ -83,6 +83,7 @@ public unsafe class MaterialFileTests
 			ViewMain* view = View(form);
 			ToolStripStatusLabel status = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1");
 			string other = Path.GetTempFileName();
+			Assert.True(form.AllowDrop);
 
 			Drop(form, other);
 			File.Delete(other);
