@@ -17,15 +17,15 @@ static class Helpers
 		return (T)owner.GetType().GetField(field, Members).GetValue(owner);
 	}
 
-	public static object Call(object owner, Type type, string method, params object[] args)
+	public static object Call(object owner, string method, params object[] args)
 	{
-		return type.GetMethod(method, Members).Invoke(owner, args);
+		return owner.GetType().GetMethod(method, Members).Invoke(owner, args);
 	}
 
 	/// <summary>Raises a control's event as the user's action does, through its On... method.</summary>
 	public static void Raise(Control control, string onEvent, EventArgs e)
 	{
-		Call(control, control.GetType(), onEvent, e);
+		Call(control, onEvent, e);
 		Application.DoEvents();
 	}
 

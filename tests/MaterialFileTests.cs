@@ -30,11 +30,11 @@ public unsafe class MaterialFileTests
 			}
 			float[] saved = Enumerable.Range(0, 17).Select(i => material[i]).ToArray();
 
-			Call(form, typeof(Form1), "SaveMaterial", path);
+			Call(form, "SaveMaterial", path);
 			for (int i = 0; i < 17; i++) {
 				material[i] = 0.0f;
 			}
-			Call(form, typeof(Form1), "LoadMaterial", path);
+			Call(form, "LoadMaterial", path);
 			File.Delete(path);
 
 			Assert.Equal(saved, Enumerable.Range(0, 17).Select(i => material[i]).ToArray());
@@ -105,7 +105,7 @@ public unsafe class MaterialFileTests
 	public void OpenGLCodeHoldsTheLoadedNumbersInANewWindowEachTime()
 	{
 		using (Form1 form = ShowForm1()) {
-			Call(form, typeof(Form1), "LoadMaterial", Path.Combine(Presets, "ruby.maxml"));
+			Call(form, "LoadMaterial", Path.Combine(Presets, "ruby.maxml"));
 			ToolStripMenuItem openGL = Get<ToolStripMenuItem>(form, "MenuItemGenCode_OpenGL");
 
 			openGL.PerformClick();
