@@ -51,6 +51,21 @@ public class ColorBarsTests
 	}
 
 	[Fact]
+	public void SetColorBeforeTheControlIsShownStays()
+	{
+		ColorBars bars = new ColorBars();
+		bars.SetColor(new ColorF(0.5f, 0.25f, 0f, 1f));
+		using (Form host = new Form()) {
+			host.Controls.Add(bars);
+			host.Show();
+			Application.DoEvents();
+
+			Assert.Equal(0.5f, bars.GetRed());
+			Assert.Equal("0.2500", Get<TextBox>(bars, "txtGreen").Text);
+		}
+	}
+
+	[Fact]
 	public void MonoButtonCopiesItsLevelToRedGreenAndBlueOnly()
 	{
 		using (Form host = new Form()) {

@@ -10,8 +10,8 @@ using static Helpers;
 
 public unsafe class MaterialFileTests
 {
-	// The presets that the build copies beside the test's output folder, as they lie beside bin/.
-	static readonly string Presets = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "Datas"));
+	// The presets that the build copies into the test's output folder, as into the program's.
+	static readonly string Presets = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PresetDatas");
 
 	static void Drop(Form1 form, string path)
 	{
@@ -42,14 +42,14 @@ public unsafe class MaterialFileTests
 	}
 
 	[Fact]
-	public void PresetItemShowsTheListOnTheDatasBesideTheProgramsFolder()
+	public void PresetItemShowsTheListOnThePresetDatasInTheProgramsFolder()
 	{
 		using (Form1 form = ShowForm1()) {
 			Get<ToolStripMenuItem>(form, "MenuItemFile_ShowPresetFileList").PerformClick();
 
 			FormFileListBox list = Get<FormFileListBox>(form, "m_FileListBox");
 			Assert.True(list.Visible);
-			Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.StartupPath), "Datas"), list.Text);
+			Assert.Equal(Path.Combine(Application.StartupPath, "PresetDatas"), list.Text);
 		}
 	}
 

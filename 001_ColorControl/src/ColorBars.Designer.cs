@@ -225,7 +225,6 @@ namespace ColorControl
 			this.Controls.Add(this.pRed);
 			this.Name = "ColorBars";
 			this.Size = new System.Drawing.Size(389, 177);
-			this.Load += new System.EventHandler(this.ColorBars_Load);
 			this.Resize += new System.EventHandler(this.ColorBars_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.trkRed)).EndInit();
 			this.pRed.ResumeLayout(false);

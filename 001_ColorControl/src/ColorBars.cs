@@ -9,6 +9,7 @@ namespace ColorControl
 		public ColorBars()
 		{
 			InitializeComponent();
+			ColorBars_Load(this, EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -122,7 +123,7 @@ namespace ColorControl
 
 		private void ColorBars_Load(object sender, EventArgs e)
 		{
-			// Until Load has run, m_Controls is null and the setters and handlers throw.
+			// Runs from the constructor, so that a parent can set the colour before the control is shown.
 			m_Controls = new ControlSet[2 * 2];
 			for(int i=0; i<4; i++)
 			{

@@ -674,7 +674,7 @@ namespace MaterialViewer {
 		void MenuItemFile_ShowPresetFileList_Click(object sender, System.EventArgs e)
 		{
 			string dir = Path.GetFullPath(Application.StartupPath + "\\PresetDatas");
-			m_FileListBox.SetPath(Path.GetFullPath(Application.StartupPath + "\\..\\Datas"));
+			m_FileListBox.SetPath(dir);
 			m_FileListBox.Show(this);
 			m_FileListBox.Focus();
 		}

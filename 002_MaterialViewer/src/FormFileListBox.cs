@@ -38,7 +38,7 @@ namespace MaterialViewer {
 		{
 			m_Path = path;
 			Text = path;
-			// A folder that is missing (no Datas beside the program's folder) lists nothing.
+			// A folder that is missing (no PresetDatas in the program's folder) lists nothing.
 			string[] files = Directory.Exists(path) ? Directory.GetFiles(path, "*.maxml") : new string[0];
 			Array.Sort(files);
 			listFiles.Items.Clear();
