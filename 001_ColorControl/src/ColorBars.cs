@@ -16,24 +16,7 @@ namespace ColorControl
 		/// Steps per bar, giving 0.001 resolution, so the fourth shown decimal is always 0.
 		/// </summary>
 		private const int BarSplit = 1000;
-		private EventHandler d;
-		public event EventHandler ColorChanged
-		{
-			add
-			{
-				lock (this)
-				{
-					d += value;
-				}
-			}
-			remove
-			{
-				lock (this)
-				{
-					d -= value;
-				}
-			}
-		}
+		public event EventHandler ColorChanged;
 
 		public float GetRed()
 		{
@@ -195,9 +178,9 @@ namespace ColorControl
 
 			// This handles only Scroll, which setting Value does not raise, so SetColor never
 			// notifies.
-			if(this.Enabled && d != null)
+			if(this.Enabled && ColorChanged != null)
 			{
-				d(this, e);
+				ColorChanged(this, e);
 			}
 		}
 
@@ -210,9 +193,9 @@ namespace ColorControl
 			SetColorCnt(1, val);
 			SetColorCnt(2, val);
 
-			if(this.Enabled && d != null)
+			if(this.Enabled && ColorChanged != null)
 			{
-				d(this, e);
+				ColorChanged(this, e);
 			}
 		}
 	}
