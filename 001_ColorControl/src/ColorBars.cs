@@ -107,7 +107,7 @@ namespace ColorControl
 		private void ColorBars_Load(object sender, EventArgs e)
 		{
 			// Runs from the constructor, so that a parent can set the colour before the control is shown.
-			m_Controls = new ControlSet[2 * 2];
+			m_Controls = new ControlSet[4];
 			for(int i=0; i<4; i++)
 			{
 				m_Controls[i] = new ControlSet();
