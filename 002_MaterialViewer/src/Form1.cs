@@ -641,11 +641,8 @@ namespace MaterialViewer {
 				dialog.Filter = "*.maxml|*.maxml|*.*|*.*";
 				dialog.FileName = "material.maxml";
 				if (dialog.ShowDialog() == DialogResult.OK) {
-					// The inner using disposes the same dialog as the outer one.
-					using (SaveFileDialog dialog2 = dialog) {
-						SaveMaterial( dialog2.FileName );
-						toolStripStatusLabel1.Text = "Saved : " + dialog2.FileName;
-					}
+					SaveMaterial( dialog.FileName );
+					toolStripStatusLabel1.Text = "Saved : " + dialog.FileName;
 				}
 			}
 		}
@@ -655,12 +652,10 @@ namespace MaterialViewer {
 			using (OpenFileDialog dialog = new OpenFileDialog()) {
 				dialog.Filter = "*.maxml|*.maxml|*.*|*.*";
 				if (dialog.ShowDialog() == DialogResult.OK) {
-					using (OpenFileDialog dialog2 = dialog) {
-						LoadMaterial( dialog2.FileName );
-						toolStripStatusLabel1.Text = "Load : " + dialog2.FileName;
-						SceneUpdate();
-						UpdateColorControl();
-					}
+					LoadMaterial( dialog.FileName );
+					toolStripStatusLabel1.Text = "Load : " + dialog.FileName;
+					SceneUpdate();
+					UpdateColorControl();
 				}
 			}
 		}
