@@ -696,11 +696,10 @@ namespace MaterialViewer {
 
 		unsafe void MenuItemViewLightTypes_Click(object sender, System.EventArgs e)
 		{
-			ToolStripMenuItem MenuItem = (ToolStripMenuItem)sender;
 			// The light menu acts as a radio group: only the sender stays checked. Directional
 			// writes 1 and point writes 0 into the same byte of the view.
-			MenuItemView_DirectionalLight.Checked = ((object)MenuItemView_DirectionalLight == sender);
-			MenuItemView_PointLight.Checked = ((object)MenuItemView_PointLight == sender);
+			MenuItemView_DirectionalLight.Checked = (MenuItemView_DirectionalLight == sender);
+			MenuItemView_PointLight.Checked = (MenuItemView_PointLight == sender);
 
 			if (MenuItemView_DirectionalLight.Checked) {
 				*(sbyte*)((Byte*)m_View + 164) = 1;
@@ -715,11 +714,10 @@ namespace MaterialViewer {
 
 		unsafe void MenuItemViewShaderType_Click(object sender, System.EventArgs e)
 		{
-			ToolStripMenuItem MenuItem = (ToolStripMenuItem)sender;
 			// The shader menu is also a radio group. Phong writes 1 and vertex writes 0 at one
 			// byte of the view.
-			MenuItemViewShader_Phong.Checked = ((object)MenuItemViewShader_Phong == sender);
-			MenuItemViewShader_Vertex.Checked = ((object)MenuItemViewShader_Vertex == sender);
+			MenuItemViewShader_Phong.Checked = (MenuItemViewShader_Phong == sender);
+			MenuItemViewShader_Vertex.Checked = (MenuItemViewShader_Vertex == sender);
 
 			if (MenuItemViewShader_Phong.Checked) {
 				*(sbyte*)((Byte*)m_View + 398) = 1;
@@ -734,14 +732,13 @@ namespace MaterialViewer {
 
 		unsafe void MenuItemDrawObjects_Clicked(object sender, System.EventArgs e)
 		{
-			ToolStripMenuItem MenuItem = (ToolStripMenuItem)sender;
 			// The object menu is a radio group too. The checked item stores its index, 0 to 4
 			// (sphere, teapot, torus, cube, plane), as an int in the view.
-			MenuItemDrawObject_Sphere.Checked = ((object)MenuItemDrawObject_Sphere == sender);
-			MenuItemDrawObject_Teapot.Checked = ((object)MenuItemDrawObject_Teapot == sender);
-			MenuItemDrawObject_Torus.Checked = ((object)MenuItemDrawObject_Torus == sender);
-			MenuItemDrawObject_Cube.Checked = ((object)MenuItemDrawObject_Cube == sender);
-			MenuItemDrawObject_Plane.Checked = ((object)MenuItemDrawObject_Plane == sender);
+			MenuItemDrawObject_Sphere.Checked = (MenuItemDrawObject_Sphere == sender);
+			MenuItemDrawObject_Teapot.Checked = (MenuItemDrawObject_Teapot == sender);
+			MenuItemDrawObject_Torus.Checked = (MenuItemDrawObject_Torus == sender);
+			MenuItemDrawObject_Cube.Checked = (MenuItemDrawObject_Cube == sender);
+			MenuItemDrawObject_Plane.Checked = (MenuItemDrawObject_Plane == sender);
 
 			if (MenuItemDrawObject_Sphere.Checked) {
 				*(int*)((Byte*)m_View + 388) = 0;
