@@ -772,41 +772,41 @@ namespace MaterialViewer {
 			text += "// MaterialViewer generated code (" + System.DateTime.Now.ToString() + ")" + "\r\n";
 			text += "void SetMaterial()" + "\r\n";
 			text += "{" + "\r\n";
-			text += "  " + ("GLenum face_type = GL_FRONT_AND_BACK;").ToString() + "\r\n";
+			text += "  " + "GLenum face_type = GL_FRONT_AND_BACK;" + "\r\n";
 
 			float* ambient_R = &material->Ambient.R;
 			float* ambient_G = &material->Ambient.G;
 			float* ambient_B = &material->Ambient.B;
 			float* ambient_A = &material->Ambient.A;
-			text += "  " + ("GLfloat ambient  [4] = { (GLfloat)" + ambient_R[0] + " , (GLfloat)" + ambient_G[0] + " , (GLfloat)" + ambient_B[0] + " , (GLfloat)" + ambient_A[0] + " };").ToString() + "\r\n";
+			text += "  " + "GLfloat ambient  [4] = { (GLfloat)" + ambient_R[0] + " , (GLfloat)" + ambient_G[0] + " , (GLfloat)" + ambient_B[0] + " , (GLfloat)" + ambient_A[0] + " };" + "\r\n";
 
 			float* diffuse_R = &material->Diffuse.R;
 			float* diffuse_G = &material->Diffuse.G;
 			float* diffuse_B = &material->Diffuse.B;
 			float* diffuse_A = &material->Diffuse.A;
-			text += "  " + ("GLfloat diffuse  [4] = { (GLfloat)" + diffuse_R[0] + " , (GLfloat)" + diffuse_G[0] + " , (GLfloat)" + diffuse_B[0] + " , (GLfloat)" + diffuse_A[0] + " };").ToString() + "\r\n";
+			text += "  " + "GLfloat diffuse  [4] = { (GLfloat)" + diffuse_R[0] + " , (GLfloat)" + diffuse_G[0] + " , (GLfloat)" + diffuse_B[0] + " , (GLfloat)" + diffuse_A[0] + " };" + "\r\n";
 
 			float* specular_R = &material->Specular.R;
 			float* specular_G = &material->Specular.G;
 			float* specular_B = &material->Specular.B;
 			float* specular_A = &material->Specular.A;
-			text += "  " + ("GLfloat specular [4] = { (GLfloat)" + specular_R[0] + " , (GLfloat)" + specular_G[0] + " , (GLfloat)" + specular_B[0] + " , (GLfloat)" + specular_A[0] + " };").ToString() + "\r\n";
+			text += "  " + "GLfloat specular [4] = { (GLfloat)" + specular_R[0] + " , (GLfloat)" + specular_G[0] + " , (GLfloat)" + specular_B[0] + " , (GLfloat)" + specular_A[0] + " };" + "\r\n";
 
 			float* emission_R = &material->Emission.R;
 			float* emission_G = &material->Emission.G;
 			float* emission_B = &material->Emission.B;
 			float* emission_A = &material->Emission.A;
-			text += "  " + ("GLfloat emission [4] = { (GLfloat)" + emission_R[0] + " , (GLfloat)" + emission_G[0] + " , (GLfloat)" + emission_B[0] + " , (GLfloat)" + emission_A[0] + " };").ToString() + "\r\n";
+			text += "  " + "GLfloat emission [4] = { (GLfloat)" + emission_R[0] + " , (GLfloat)" + emission_G[0] + " , (GLfloat)" + emission_B[0] + " , (GLfloat)" + emission_A[0] + " };" + "\r\n";
 
 			float shininess = material->Shininess;
-			text += "  " + ("GLfloat shininess[1] = { (GLfloat)" + shininess + " };").ToString() + "\r\n";
+			text += "  " + "GLfloat shininess[1] = { (GLfloat)" + shininess + " };" + "\r\n";
 
 			text += "\r\n";
-			text += "  " + ("glMaterialfv( face_type , GL_AMBIENT   , ambient   );").ToString() + "\r\n";
-			text += "  " + ("glMaterialfv( face_type , GL_DIFFUSE   , diffuse   );").ToString() + "\r\n";
-			text += "  " + ("glMaterialfv( face_type , GL_SPECULAR  , specular  );").ToString() + "\r\n";
-			text += "  " + ("glMaterialfv( face_type , GL_EMISSION  , emission  );").ToString() + "\r\n";
-			text += "  " + ("glMaterialfv( face_type , GL_SHININESS , shininess );").ToString() + "\r\n";
+			text += "  " + "glMaterialfv( face_type , GL_AMBIENT   , ambient   );" + "\r\n";
+			text += "  " + "glMaterialfv( face_type , GL_DIFFUSE   , diffuse   );" + "\r\n";
+			text += "  " + "glMaterialfv( face_type , GL_SPECULAR  , specular  );" + "\r\n";
+			text += "  " + "glMaterialfv( face_type , GL_EMISSION  , emission  );" + "\r\n";
+			text += "  " + "glMaterialfv( face_type , GL_SHININESS , shininess );" + "\r\n";
 
 			text += "}" + "\r\n";
 
