@@ -882,7 +882,7 @@ namespace MaterialViewer {
 				float shininess = material->Shininess;
 				// Shininess runs 0 to 128 and maps linearly onto the track bar. With the Maximum of
 				// 1280 set in Form1_Load, each step is 0.1: 51.2 gives 512, and 51.25 truncates to 512.
-				int tbar_value = (int)((float)trkSpecularShininess.Maximum * (double)shininess * (1.0 / 128.0));
+				int tbar_value = (int)(trkSpecularShininess.Maximum * (double)shininess * (1.0 / 128.0));
 				// Clamp so that a loaded shininess outside 0 to 128 cannot throw when it is
 				// assigned to Value. A shininess of 300 would give 3000 and is pulled back to 1280.
 				tbar_value = Math.Min(Math.Max(trkSpecularShininess.Minimum, tbar_value), trkSpecularShininess.Maximum);
@@ -890,8 +890,8 @@ namespace MaterialViewer {
 
 				// The text is rebuilt from the quantised bar position, not from the stored value.
 				// A loaded 51.25 therefore shows as 51.200 (512 * 128 / 1280).
-				double showspecular = (float)trkSpecularShininess.Value * 128.0;
-				txtSpecularShininess.Text = ((float)(((double)showspecular) / (float)trkSpecularShininess.Maximum)).ToString("0.000");
+				double showspecular = trkSpecularShininess.Value * 128.0;
+				txtSpecularShininess.Text = ((float)(showspecular / trkSpecularShininess.Maximum)).ToString("0.000");
 			}
 		}
 
@@ -928,8 +928,8 @@ namespace MaterialViewer {
 
 				// This is the inverse of the mapping in UpdateColorControl. Every colour change
 				// also rewrites Shininess from the bar, so a loaded value keeps only its 0.1 step.
-				double showspecular = (float)trkSpecularShininess.Value * 128.0;
-				material->Shininess = ((float)(((double)showspecular) / (float)trkSpecularShininess.Maximum));
+				double showspecular = trkSpecularShininess.Value * 128.0;
+				material->Shininess = (float)(showspecular / trkSpecularShininess.Maximum);
 
 				GlDrawAreaMain.Draw();
 			}
@@ -949,8 +949,8 @@ namespace MaterialViewer {
 		{
 			// The text shows the bar position scaled back to the 0 to 128 range. For example, 512 on
 			// the bar of 1280 shows 51.200.
-			double shininess = (float)trkSpecularShininess.Value * 128.0;
-			txtSpecularShininess.Text = ((float)(((double)shininess) / (float)trkSpecularShininess.Maximum)).ToString("0.000");
+			double shininess = trkSpecularShininess.Value * 128.0;
+			txtSpecularShininess.Text = ((float)(shininess / trkSpecularShininess.Maximum)).ToString("0.000");
 
 			UpdateSceneMaterial();
 		}
